@@ -47,8 +47,10 @@ public class PopUpManager : MonoBehaviour {
     {
         // Both popups need an AudioSource on this object and play it as they open.
         gameObject.GetComponent<AudioSource>().Play();
-        // OK is switched back on because the quit popup hides it.
+        // OK is switched back on, and Yes and No off, as the quit popup swaps them.
         okButton.gameObject.SetActive(true);
+        appQuitYesButton.gameObject.SetActive(false);
+        appQuitNoButton.gameObject.SetActive(false);
         popUpCanvas.gameObject.SetActive(true);
     }
     public void KillPopUp()

@@ -28,15 +28,15 @@ public class PopUpManagerTests : SceneTest
     [Fact]
     public void MessagePopupShowsWithOkAndHides()
     {
-        popUp.okButton.gameObject.SetActive(false);
         popUp.DisplayPopUp();
         Assert.True(popUp.GetComponent<AudioSource>().isPlaying);
-        Assert.Equal(new[] { true, true, false, false }, Shown());
         popUp.OKPressed();
         Assert.False(popUp.popUpCanvas.activeSelf);
-        popUp.DisplayPopUp();
+        popUp.displayApplicationQuitPopup();
         popUp.KillPopUp();
         Assert.False(popUp.popUpCanvas.activeSelf);
+        popUp.DisplayPopUp();
+        Assert.Equal(new[] { true, true, false, false }, Shown());
     }
 
     [Fact]
