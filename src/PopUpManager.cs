@@ -51,15 +51,15 @@ public class PopUpManager : MonoBehaviour {
         okButton.gameObject.SetActive(true);
         appQuitYesButton.gameObject.SetActive(false);
         appQuitNoButton.gameObject.SetActive(false);
-        popUpCanvas.gameObject.SetActive(true);
+        popUpCanvas.SetActive(true);
     }
     public void KillPopUp()
     {
-        popUpCanvas.gameObject.SetActive(false);
+        popUpCanvas.SetActive(false);
     }
     public void OKPressed()
     {
-        popUpCanvas.gameObject.SetActive(false);
+        popUpCanvas.SetActive(false);
     }
     public void displayApplicationQuitPopup()
     {
@@ -72,7 +72,7 @@ public class PopUpManager : MonoBehaviour {
         // they then hold.
         popUpHeadingText.text = "Alert";
         popUpMessageText.text = "Are you sure you want to quit this game?";
-        popUpCanvas.gameObject.SetActive(true);
+        popUpCanvas.SetActive(true);
     }
     public void quiGame()
     {

@@ -37,7 +37,7 @@ public class RTCCamera : MonoBehaviour
 
         GameObject targetObject = new GameObject("target");
         target = targetObject.transform;
-        target.transform.SetParent(tank.transform);
+        target.SetParent(tank.transform);
         // Awake throws unless tank is set and an RTCTankGunController exists.
         FindObjectOfType<RTCTankGunController>().target = target;
     }

@@ -44,7 +44,6 @@ public class GameObject : Object
     internal readonly List<Component> components = new List<Component>();
     public readonly Transform transform;
     public bool activeSelf = true;
-    public GameObject gameObject => this;
 
     public GameObject(string name)
     {
